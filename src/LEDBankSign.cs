@@ -216,7 +216,7 @@ namespace GALDALOR.Instruments.NumericLed {
             }
         }
     
-        [DefaultValue(2)]
+        [DefaultValue(5)]
         [Description("The horizontal spacing of the digits.")]
         [Editor(typeof(FlashTrackBarValueEditor), typeof(UITypeEditor))]
         [Category("Appearance")]

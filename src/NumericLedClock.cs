@@ -119,7 +119,7 @@ namespace GALDALOR.Instruments.NumericLed
 		}
 
 		[
-		 DefaultValue(typeof(Color),"Maroon"),
+		 DefaultValue(typeof(Color),"0,0,64"),
 		 Category("Appearance"),	Description("The background color.")
 		]		
 		public new Color BackColor

@@ -149,7 +149,7 @@ namespace GALDALOR.Instruments.NumericLed
 			set{numericLed1.SegmentSeparation=value;}
 		}
 
-		[Category("Appearance"),Description("The number of digits displayed."),DefaultValue(5),Editor(typeof(FlashTrackBarValueEditor),typeof(System.Drawing.Design.UITypeEditor))] public int Digits
+		[Category("Appearance"),Description("The number of digits displayed."),DefaultValue(6),Editor(typeof(FlashTrackBarValueEditor),typeof(System.Drawing.Design.UITypeEditor))] public int Digits
 		{
 			get{return numericLed1.Digits;}
 			set

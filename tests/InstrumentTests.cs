@@ -156,6 +156,10 @@ namespace GALDALOR.Instruments.NumericLed.Tests
 					Assert.False(properties.Contains(hidden), hidden);
 				Assert.True(properties.Contains("BackGroundImage"));
 				Assert.True(properties.Contains("OnColor"));
+
+				// The designer writes nothing for a value equal to DefaultValue, so that must be what construction gives.
+				foreach (string name in new[] { "Spacing", "Digits" })
+					Assert.False(((PropertyDescriptor)properties[name]).ShouldSerializeValue(instruments.Current), name);
 			}
 		}
 
