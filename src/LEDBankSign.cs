@@ -6,9 +6,7 @@ namespace GALDALOR.Instruments.NumericLed {
     using System.Drawing;
     using System.Drawing.Design;
     using System.Drawing.Drawing2D;
-    using System.Runtime.CompilerServices;
     using Forms = System.Windows.Forms;
-    using System.Threading;
     using GALDALOR.Instruments.Common;
 
 
